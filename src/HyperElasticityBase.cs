@@ -76,16 +76,16 @@ namespace Melmedex.MngdEngrData.ChartDataProvider.Hyperelasticity
         /// values go through the int overload, so bool becomes 0 or 1, and the short values widen
         /// to int.
         /// </summary>
-        protected List<MAT_CFAttribute> SetAttributes(bool useTrueStress, string hyperType, short numpts, short order)
+        protected List<MAT_CFAttribute> SetAttributes(bool isArrayImplementation, string implName, short numProp, short numConstant)
         {
             List<MAT_CFAttribute> attributes = new List<MAT_CFAttribute>();
-            HyperElasticityImpl.SetAttributeValue(attributes, "usetruestress", useTrueStress ? 1 : 0);
+            HyperElasticityImpl.SetAttributeValue(attributes, "usetruestress", isArrayImplementation ? 1 : 0);
             // Same name as the one later passed to GetChartData, so the attributes and the data
             // set refer to one function.
             HyperElasticityImpl.SetAttributeValue(attributes, "cfname", FunctionName);
-            HyperElasticityImpl.SetAttributeValue(attributes, "opt", hyperType);
-            HyperElasticityImpl.SetAttributeValue(attributes, "numpts", numpts);
-            HyperElasticityImpl.SetAttributeValue(attributes, "order", order);
+            HyperElasticityImpl.SetAttributeValue(attributes, "opt", implName);
+            HyperElasticityImpl.SetAttributeValue(attributes, "numpts", numProp);
+            HyperElasticityImpl.SetAttributeValue(attributes, "order", numConstant);
 
             return attributes;
         }
