@@ -119,7 +119,7 @@ namespace Melmedex.MngdEngrData.ChartDataProvider.Tests
 
             // Uniaxial at stretch 2, I1 = 5: W1 = 1/2 + 1/20 * 2 * 5/4 + 11/1050 * 3 * 25/16
             // + 19/7000 * 4 * 125/64 + 519/673750 * 5 * 625/256 = 0.704715764; P = 3.5 W1.
-            Assert.Equal(2.4665051745, StressAt(series["unia"], 1), 9);
+            Assert.Equal(2.4665051745, StressAt(series["unia"], 1), 1e-9);
         }
 
         [Fact]
