@@ -44,7 +44,7 @@ namespace Melmedex.MngdEngrData.ChartDataProvider.Hyperelasticity
                 // zeroed, so every attribute carries valid pointers whichever field the native
                 // side reads.
                 attrib.m_dValue = Marshal.AllocCoTaskMem(sizeof(double));
-                Marshal.StructureToPtr(0, attrib.m_dValue, false);
+                Marshal.StructureToPtr(0.0, attrib.m_dValue, false);
                 attrib.m_iValue = Marshal.AllocCoTaskMem(sizeof(int));
                 Marshal.StructureToPtr(0, attrib.m_iValue, false);
 
@@ -90,7 +90,7 @@ namespace Melmedex.MngdEngrData.ChartDataProvider.Hyperelasticity
                 attrib.m_iValue = Marshal.AllocCoTaskMem(sizeof(int));
                 Marshal.StructureToPtr(value, attrib.m_iValue, false);
                 attrib.m_dValue = Marshal.AllocCoTaskMem(sizeof(double));
-                Marshal.StructureToPtr(0, attrib.m_dValue, false);
+                Marshal.StructureToPtr(0.0, attrib.m_dValue, false);
                 // An empty string rather than null, so every attribute has a string value.
                 attrib.m_sValue = string.Empty;
 
@@ -129,12 +129,18 @@ namespace Melmedex.MngdEngrData.ChartDataProvider.Hyperelasticity
                     "Parameter can not be null or empty. Names should be provided to populate chart series.");
             }
 
-            // Setup CurveFit and Chart
-            CurveFit.ConstructConstitutiveModel_(MatID);
-            // The function must be added before its data set is set, because the data set refers
-            // to the function by name.
-            CurveFit.AddConstitutiveFunction_(MatID, functionName, attributes.ToArray(), attributes.Count);
-            CurveFit.SetConstitutiveFunctionDataSet_(MatID, functionName, coeffNames.ToArray(), coeffValues.ToArray(), coeffNames.Count);
+            // Setup CurveFit and Chart. A non-zero status is a failed step: the model is deleted,
+            // its buffers freed and the error raised, so no chart is drawn from a partial setup.
+            if (CurveFit.ConstructConstitutiveModel_(MatID) != 0
+                // The function must be added before its data set is set, because the data set
+                // refers to the function by name.
+                || CurveFit.AddConstitutiveFunction_(MatID, functionName, attributes.ToArray(), attributes.Count) != 0
+                || CurveFit.SetConstitutiveFunctionDataSet_(MatID, functionName, coeffNames.ToArray(), coeffValues.ToArray(), coeffNames.Count) != 0)
+            {
+                CurveFit.DeleteConstitutiveModel_(MatID);
+                attributes.ForEach(a => { Marshal.FreeCoTaskMem(a.m_dValue); Marshal.FreeCoTaskMem(a.m_iValue); });
+                throw new InvalidOperationException($"The curve-fit library could not set up the {chartName} model.");
+            }
 
             // Despite the names, the grid runs upward from endStrain (0) to startStrain (1).
             var startStrain = 1.0;
@@ -168,11 +174,11 @@ namespace Melmedex.MngdEngrData.ChartDataProvider.Hyperelasticity
                 {
                     // The result lands in strain, which therefore holds stress, not strain. The
                     // strain grid value is element.
-                    CurveFit.GetFittedDataPoint_(MatID, functionName, series.Name, new string[] { "strain" }, new double[] { element }, 1, ref strain);
+                    var status = CurveFit.GetFittedDataPoint_(MatID, functionName, series.Name, new string[] { "strain" }, new double[] { element }, 1, ref strain);
 
-                    // NaN and infinite results are dropped, so a series can have fewer than 99
-                    // points.
-                    if (!double.IsInfinity(strain) && !double.IsNaN(strain) && !double.IsInfinity(element) && !double.IsNaN(element)
+                    // Failed, NaN and infinite results are dropped, so a series can have fewer
+                    // than 99 points.
+                    if (status == 0 && !double.IsInfinity(strain) && !double.IsNaN(strain) && !double.IsInfinity(element) && !double.IsNaN(element)
                         && strain <= yMax && strain >= yMin)
                     {
                         series.AddPoint(element, strain);
@@ -181,6 +187,7 @@ namespace Melmedex.MngdEngrData.ChartDataProvider.Hyperelasticity
             }
             // Deleting the model frees id 0 for the next data set, which reuses the same MatID.
             CurveFit.DeleteConstitutiveModel_(MatID);
+            attributes.ForEach(a => { Marshal.FreeCoTaskMem(a.m_dValue); Marshal.FreeCoTaskMem(a.m_iValue); });
 
             return seriesList;
         }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Melmedex.MngdEngrData.ChartDataProvider;
+using Melmedex.MngdEngrData.ChartDataProvider.Hyperelasticity;
 using Melmedex.MngdEngrData.ChartDataProvider.Impl;
 using Melmedex.MngdEngrData.ChartDataProvider.Interfaces;
 using Xunit;
@@ -159,6 +160,29 @@ namespace Melmedex.MngdEngrData.ChartDataProvider.Tests
             Assert.All(chart.SeriesBySet.Values, s => Assert.Equal(new[] { "unia", "biax", "shea" }, s.Select(x => x.Name)));
             Assert.Equal(1.75, StressAt(chart.SeriesBySet["soft"][0], 1), 9);
             Assert.Equal(3.5, StressAt(chart.SeriesBySet["stiff"][0], 1), 9);
+        }
+
+        [Fact]
+        public void GetChartDataDropsFailedPointsAndRejectsAFailedSetup()
+        {
+            List<MAT_CFAttribute> NeoHookeanAttributes()
+            {
+                var attributes = new List<MAT_CFAttribute>();
+                HyperElasticityImpl.SetAttributeValue(attributes, "opt", "neo");
+                return attributes;
+            }
+            var mu = new List<double> { 2 };
+
+            // The stand-in knows no experiment "none", so each of its points fails after "unia"
+            // has left a stress behind.
+            var series = HyperElasticityImpl.GetChartData(0, "Hyper", NeoHookeanAttributes(), new List<string> { "1" }, mu, "Neo-Hookean",
+                new List<string> { "unia", "none" });
+            Assert.Equal(99, series[0].Points.Count);
+            Assert.Empty(series[1].Points);
+
+            // Coefficient position 0 is refused, which would leave the model with no coefficients.
+            Assert.Throws<InvalidOperationException>(() => HyperElasticityImpl.GetChartData(0, "Hyper", NeoHookeanAttributes(),
+                new List<string> { "0" }, mu, "Neo-Hookean", new List<string> { "unia" }));
         }
 
         [Fact]
