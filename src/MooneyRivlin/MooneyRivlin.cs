@@ -42,10 +42,10 @@ namespace Melmedex.MngdEngrData.ChartDataProvider.Hyperelasticity.MooneyRivlin
             var attribs = SetAttributes(isArrayImplementation: false, implName: ImplName, numProp: NUM_PROP, numConstant: NUM_CONST);
             // Three labels for two material constants plus D1; NUM_PROP counts only the material
             // constants.
-            var PV = new List<string>() { "1", "2", "3" };
-            var RV = new List<double>() { C10, C01, D1 };
+            var coeffNames = new List<string>() { "1", "2", "3" };
+            var coeffValues = new List<double>() { C10, C01, D1 };
 
-            return HyperElasticityImpl.GetChartData(0, FunctionName, attribs, PV, RV, ChartTitle, SeriesNames);
+            return HyperElasticityImpl.GetChartData(0, FunctionName, attribs, coeffNames, coeffValues, ChartTitle, SeriesNames);
         }
     }
 
@@ -79,12 +79,12 @@ namespace Melmedex.MngdEngrData.ChartDataProvider.Hyperelasticity.MooneyRivlin
             var D1 = input["Incompressibility Parameter D1"];
 
             var attribs = SetAttributes(isArrayImplementation: false, implName: ImplName, numProp: NUM_PROP, numConstant: NUM_CONST);
-            var PV = new List<string>() { "1", "2", "3", "4" };
+            var coeffNames = new List<string>() { "1", "2", "3", "4" };
             // The value order is C10, C01, C11, D1, with D1 always last; the labels follow the
             // same positions.
-            var RV = new List<double>() { C10, C01, C11, D1 };
+            var coeffValues = new List<double>() { C10, C01, C11, D1 };
 
-            return HyperElasticityImpl.GetChartData(0, FunctionName, attribs, PV, RV, ChartTitle, SeriesNames);
+            return HyperElasticityImpl.GetChartData(0, FunctionName, attribs, coeffNames, coeffValues, ChartTitle, SeriesNames);
         }
     }
 
@@ -122,12 +122,12 @@ namespace Melmedex.MngdEngrData.ChartDataProvider.Hyperelasticity.MooneyRivlin
             var D1 = input["Incompressibility Parameter D1"];
 
             var attribs = SetAttributes(isArrayImplementation: false, implName: ImplName, numProp: NUM_PROP, numConstant: NUM_CONST);
-            var PV = new List<string>() { "1", "2", "3", "4", "5", "6" };
+            var coeffNames = new List<string>() { "1", "2", "3", "4", "5", "6" };
             // C11 sits between C20 and C02, grouped by total order as in neededInputs; D1 comes
             // last, giving six values for five constants.
-            var RV = new List<double>() { C10, C01, C20, C11, C02, D1 };
+            var coeffValues = new List<double>() { C10, C01, C20, C11, C02, D1 };
 
-            return HyperElasticityImpl.GetChartData(0, FunctionName, attribs, PV, RV, ChartTitle, SeriesNames);
+            return HyperElasticityImpl.GetChartData(0, FunctionName, attribs, coeffNames, coeffValues, ChartTitle, SeriesNames);
         }
     }
 
@@ -171,12 +171,12 @@ namespace Melmedex.MngdEngrData.ChartDataProvider.Hyperelasticity.MooneyRivlin
             var D1 = input["Incompressibility Parameter D1"];
 
             var attribs = SetAttributes(isArrayImplementation: false, implName: ImplName, numProp: NUM_PROP, numConstant: NUM_CONST);
-            var PV = new List<string>() { "1", "2", "3", "4", "5", "6", "7", "8", "9", "10" };
+            var coeffNames = new List<string>() { "1", "2", "3", "4", "5", "6", "7", "8", "9", "10" };
             // Unlike the check list, D1 is moved to the end after C03, so positions 1..9 hold the
             // C terms and 10 holds D1.
-            var RV = new List<double>() { C10, C01, C20, C11, C02, C30, C21, C12, C03, D1 };
+            var coeffValues = new List<double>() { C10, C01, C20, C11, C02, C30, C21, C12, C03, D1 };
 
-            return HyperElasticityImpl.GetChartData(0, FunctionName, attribs, PV, RV, ChartTitle, SeriesNames);
+            return HyperElasticityImpl.GetChartData(0, FunctionName, attribs, coeffNames, coeffValues, ChartTitle, SeriesNames);
         }
     }
 }

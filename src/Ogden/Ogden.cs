@@ -40,13 +40,13 @@ namespace Melmedex.MngdEngrData.ChartDataProvider.Hyperelasticity.Ogden
             var D1 = input["Incompressibility Parameter D1"];
 
             var attribs = SetAttributes(isArrayImplementation: false, implName: ImplName, numProp: NUM_PROP, numConstant: NUM_CONST);
-            // One label per value in RV, in the same order.
-            var PV = new List<string>() { "1", "2", "3" };
+            // One label per value in coeffValues, in the same order.
+            var coeffNames = new List<string>() { "1", "2", "3" };
             // Order is MU1, A1, D1; the receiving routine reads values by position, so swapping MU
             // and A would swap their meaning.
-            var RV = new List<double>() { MU1, A1, D1 };
+            var coeffValues = new List<double>() { MU1, A1, D1 };
 
-            return HyperElasticityImpl.GetChartData(0, FunctionName, attribs, PV, RV, ChartTitle, SeriesNames);
+            return HyperElasticityImpl.GetChartData(0, FunctionName, attribs, coeffNames, coeffValues, ChartTitle, SeriesNames);
         }
     }
 
@@ -83,12 +83,12 @@ namespace Melmedex.MngdEngrData.ChartDataProvider.Hyperelasticity.Ogden
             var D2 = input["Incompressibility Parameter D2"];
 
             var attribs = SetAttributes(isArrayImplementation: false, implName: ImplName, numProp: NUM_PROP, numConstant: NUM_CONST);
-            var PV = new List<string>() { "1", "2", "3", "4", "5", "6" };
+            var coeffNames = new List<string>() { "1", "2", "3", "4", "5", "6" };
             // Pairs come first as MU1, A1, MU2, A2, then D1, D2; six values matching the six
             // labels.
-            var RV = new List<double>() { MU1, A1, MU2, A2, D1, D2 };
+            var coeffValues = new List<double>() { MU1, A1, MU2, A2, D1, D2 };
 
-            return HyperElasticityImpl.GetChartData(0, FunctionName, attribs, PV, RV, ChartTitle, SeriesNames);
+            return HyperElasticityImpl.GetChartData(0, FunctionName, attribs, coeffNames, coeffValues, ChartTitle, SeriesNames);
         }
     }
 
@@ -129,12 +129,12 @@ namespace Melmedex.MngdEngrData.ChartDataProvider.Hyperelasticity.Ogden
             var D3 = input["Incompressibility Parameter D3"];
 
             var attribs = SetAttributes(isArrayImplementation: false, implName: ImplName, numProp: NUM_PROP, numConstant: NUM_CONST);
-            var PV = new List<string>() { "1", "2", "3", "4", "5", "6", "7", "8", "9" };
-            // MU and A stay interleaved per term, followed by D1 to D3; PV must keep nine entries
-            // to match.
-            var RV = new List<double>() { MU1, A1, MU2, A2, MU3, A3, D1, D2, D3 };
+            var coeffNames = new List<string>() { "1", "2", "3", "4", "5", "6", "7", "8", "9" };
+            // MU and A stay interleaved per term, followed by D1 to D3; coeffNames must keep nine
+            // entries to match.
+            var coeffValues = new List<double>() { MU1, A1, MU2, A2, MU3, A3, D1, D2, D3 };
 
-            return HyperElasticityImpl.GetChartData(0, FunctionName, attribs, PV, RV, ChartTitle, SeriesNames);
+            return HyperElasticityImpl.GetChartData(0, FunctionName, attribs, coeffNames, coeffValues, ChartTitle, SeriesNames);
         }
     }
 }

@@ -52,14 +52,14 @@ namespace Melmedex.MngdEngrData.ChartDataProvider.Hyperelasticity.Polynomial
             var D3 = input["Incompressibility Parameter D3"];
 
             var attribs = SetAttributes(isArrayImplementation: false, implName: ImplName, numProp: NUM_PROP, numConstant: NUM_CONST);
-            // Position labels run 1..12 and must stay the same length as RV; label n tags the nth
-            // value.
-            var PV = new List<string>() { "1", "2", "3", "4", "5", "6", "7", "8", "9", "10", "11", "12" };
+            // Position labels run 1..12 and must stay the same length as coeffValues; label n tags
+            // the nth value.
+            var coeffNames = new List<string>() { "1", "2", "3", "4", "5", "6", "7", "8", "9", "10", "11", "12" };
             // Order differs from neededInputs: all C terms come first, then D1, D2, D3, so D1
             // moves from sixth place to tenth.
-            var RV = new List<double>() { C10, C01, C20, C11, C02, C30, C21, C12, C03, D1, D2, D3 };
+            var coeffValues = new List<double>() { C10, C01, C20, C11, C02, C30, C21, C12, C03, D1, D2, D3 };
 
-            return HyperElasticityImpl.GetChartData(0, FunctionName, attribs, PV, RV, ChartTitle, SeriesNames);
+            return HyperElasticityImpl.GetChartData(0, FunctionName, attribs, coeffNames, coeffValues, ChartTitle, SeriesNames);
         }
     }
 }
