@@ -44,7 +44,7 @@ namespace Melmedex.MngdEngrData.ChartDataProvider.Hyperelasticity
             }
 
             // The shear modulus is not range-checked here, unlike in Blatz-Ko.
-            double C10 = input["Initial Shear Modulus Mu"];
+            double Mu = input["Initial Shear Modulus Mu"];
             double lambdam = input["Limiting Network Stretch"];
             if (lambdam <= 0)
             {
@@ -65,7 +65,7 @@ namespace Melmedex.MngdEngrData.ChartDataProvider.Hyperelasticity
             coeffNames.Add("2");
             coeffNames.Add("3");
             List<double> coeffValues = new List<double>();
-            coeffValues.Add(C10);
+            coeffValues.Add(Mu);
             coeffValues.Add(lambdam);
             coeffValues.Add(D1);
 

@@ -40,9 +40,9 @@ namespace Melmedex.MngdEngrData.ChartDataProvider.Hyperelasticity
                 throw new ArgumentNullException(Message.MissingVariables(errorMessage));
             }
 
-            double C10 = input["Initial Shear Modulus Mu"];
+            double Mu = input["Initial Shear Modulus Mu"];
             // A zero or negative modulus is rejected before anything reaches the native library.
-            if (C10 <= 0)
+            if (Mu <= 0)
             { throw new ArgumentOutOfRangeException(Message.MustHavePositiveValue("Initial Shear Modulus Mu")); }
             List<MAT_CFAttribute> attributes = SetAttributes(false, ImplName, 1, 1);
 
@@ -50,7 +50,7 @@ namespace Melmedex.MngdEngrData.ChartDataProvider.Hyperelasticity
             List<string> coeffNames = new List<string>();
             coeffNames.Add("1");
             List<double> coeffValues = new List<double>();
-            coeffValues.Add(C10);
+            coeffValues.Add(Mu);
 
             return HyperElasticityImpl.GetChartData(0, FunctionName, attributes, coeffNames, coeffValues, ChartTitle, SeriesNames);
         }

@@ -42,7 +42,7 @@ namespace Melmedex.MngdEngrData.ChartDataProvider.Hyperelasticity
                 throw new ArgumentNullException(Message.MissingVariables(errorMessage));
             }
 
-            double C10 = input["Initial Shear Modulus Mu"];
+            double Mu = input["Initial Shear Modulus Mu"];
             // Jm is passed through without a sign check, unlike the limiting stretch in
             // Arruda-Boyce.
             double Jm = input["Limiting Value"];
@@ -60,7 +60,7 @@ namespace Melmedex.MngdEngrData.ChartDataProvider.Hyperelasticity
             coeffNames.Add("2");
             coeffNames.Add("3");
             List<double> coeffValues = new List<double>();
-            coeffValues.Add(C10);
+            coeffValues.Add(Mu);
             coeffValues.Add(Jm);
             coeffValues.Add(D1);
 

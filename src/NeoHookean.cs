@@ -41,7 +41,7 @@ namespace Melmedex.MngdEngrData.ChartDataProvider.Hyperelasticity
                 throw new ArgumentNullException(Message.MissingVariables(errorMessage));
             }
 
-            double C10 = input["Initial Shear Modulus Mu"];
+            double Mu = input["Initial Shear Modulus Mu"];
             double D1 = input["Incompressibility Parameter D1"];
             List<MAT_CFAttribute> attributes = SetAttributes(false, ImplName, 1, 1);
 
@@ -51,7 +51,7 @@ namespace Melmedex.MngdEngrData.ChartDataProvider.Hyperelasticity
             coeffNames.Add("1");
             coeffNames.Add("2");
             List<double> coeffValues = new List<double>();
-            coeffValues.Add(C10);
+            coeffValues.Add(Mu);
             coeffValues.Add(D1);
 
             return HyperElasticityImpl.GetChartData(0, FunctionName, attributes, coeffNames, coeffValues, ChartTitle, SeriesNames);
