@@ -142,10 +142,9 @@ namespace Melmedex.MngdEngrData.ChartDataProvider.Hyperelasticity
                 throw new InvalidOperationException($"The curve-fit library could not set up the {chartName} model.");
             }
 
-            // Despite the names, the grid runs upward from endStrain (0) to startStrain (1).
-            var startStrain = 1.0;
-            var endStrain = 0.0;
-            var strain = 0.0;
+            var startStrain = 0.0;
+            var endStrain = 1.0;
+            var stress = 0.0;
             // These bounds are the full double range, so the range test passes every finite value.
             var yMin = double.MinValue;
             var yMax = double.MaxValue;
@@ -159,29 +158,27 @@ namespace Melmedex.MngdEngrData.ChartDataProvider.Hyperelasticity
             // 99 points in total: 0, then i/98 for i = 1..97, then 1.0. For example, i = 49 gives
             // 0.5.
             var strainList = new List<double>();
-            strainList.Add(endStrain);
+            strainList.Add(startStrain);
             for (int i = 1; i < 98; ++i)
             {
-                var nextStrain = endStrain + (startStrain - endStrain) * i / 98;
+                var nextStrain = startStrain + (endStrain - startStrain) * i / 98;
                 strainList.Add(nextStrain);
             }
-            strainList.Add(startStrain);
+            strainList.Add(endStrain);
 
             foreach (var series in seriesList)
             {
                 Trace.WriteLine(string.Format("{0}\n", series.Name));
-                foreach (var element in strainList)
+                foreach (var strain in strainList)
                 {
-                    // The result lands in strain, which therefore holds stress, not strain. The
-                    // strain grid value is element.
-                    var status = CurveFit.GetFittedDataPoint_(MatID, functionName, series.Name, new string[] { "strain" }, new double[] { element }, 1, ref strain);
+                    var status = CurveFit.GetFittedDataPoint_(MatID, functionName, series.Name, new string[] { "strain" }, new double[] { strain }, 1, ref stress);
 
                     // Failed, NaN and infinite results are dropped, so a series can have fewer
                     // than 99 points.
-                    if (status == 0 && !double.IsInfinity(strain) && !double.IsNaN(strain) && !double.IsInfinity(element) && !double.IsNaN(element)
-                        && strain <= yMax && strain >= yMin)
+                    if (status == 0 && !double.IsInfinity(stress) && !double.IsNaN(stress) && !double.IsInfinity(strain) && !double.IsNaN(strain)
+                        && stress <= yMax && stress >= yMin)
                     {
-                        series.AddPoint(element, strain);
+                        series.AddPoint(strain, stress);
                     }
                 }
             }
