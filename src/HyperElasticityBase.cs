@@ -41,7 +41,7 @@ namespace Melmedex.MngdEngrData.ChartDataProvider.Hyperelasticity
             {
                 throw new InvalidCastException($"{Message.CanNotCastToType("IDictionary<string, IReadOnlyDictionary<string, double>>")} : Hyperelasticity");
             }
-            if (inputVariables is null || inputVariables.Count == 0)
+            if (inputVariables.Count == 0)
             {
                 throw new ArgumentNullException();
             }
@@ -52,15 +52,7 @@ namespace Melmedex.MngdEngrData.ChartDataProvider.Hyperelasticity
             // several coefficient sets appear on one chart.
             foreach (var kvp in inputVariables)
             {
-                List<ChartSeries> chartData = null;
-                try
-                {
-                    chartData = PopulateChartSeriesForDataSet(kvp.Value);
-                }
-                catch (Exception)
-                {
-                    throw;
-                }
+                var chartData = PopulateChartSeriesForDataSet(kvp.Value);
                 foreach (var series in chartData)
                 {
                     // Every key contributes one series per entry in SeriesNames.
